@@ -13,22 +13,13 @@ namespace Ixlelin.UserPanel
 	/// UQL_CODE : QID02119D
 	/// UID_CODE : UID02119D
 	/// </summary>
-	public class UID02119DE : VConfig
+	public partial class UID02119DE : VConfig
 	{
 		private string _Column_State;
 		private string _PK_DATA ="";
-		public string BPN_CODE {get; set;}
-		public string ABBR_NAME {get; set;}
-		public string ALIAS_NAME {get; set;}
-		public string BPN_NAME01 {get; set;}
-		public string BPN_TERM {get; set;}
 		public string UPBN_CODE {get; set;}
 		public string CPRV_CODE {get; set;}
-		public string SVIA_CODE {get; set;}
-		public string CCY_CODE {get; set;}
-		public decimal XCHG_RATE {get; set;}
 		public int CRDT_MAX {get; set;}
-		public string FORW_CODE {get; set;}
 		public int CRDT_UPDDN {get; set;}
 		public int CHECK_DAY {get; set;}
 		public int CHECK_OFF {get; set;}
@@ -189,21 +180,9 @@ namespace Ixlelin.UserPanel
 		public string DESC_BOOL08 {get; set;}
 		public string DESC_BOOL09 {get; set;}
 		public string DESC_BOOL10 {get; set;}
-		public string USECURITY_CODE1 {get; set;}
-		public string USECURITY_CODE2 {get; set;}
-		public string USECURITY_CODE3 {get; set;}
-		public string USECURITY_CODE4 {get; set;}
-		public string USECURITY_CODE5 {get; set;}
-		public string USECURITY_CODE6 {get; set;}
-		public int USECURITY_RIGHT {get; set;}
-		public string UZADD_DATE {get; set;}
 		public string UZADD_TIME {get; set;}
-		public string UZADD_USER {get; set;}
-		public string UZCHG_DATE {get; set;}
 		public string UZCHG_TIME {get; set;}
-		public string UZCHG_USER {get; set;}
 		public string UCNTLK {get; set;}
-		public string DATA_STATUS_CODE {get; set;}
 		public int ROW_COUNT {get; set;}
 		public int COLUMN_COUNT {get; set;}
 		public string WUID_CODE {get; set;}
@@ -220,18 +199,9 @@ namespace Ixlelin.UserPanel
 			this.Format.Language = "EN";
 			this.Format.User = "BASE";
 			this.Format.CqlFile = "QID02119D";
-			BPN_CODE="";
-			ABBR_NAME="";
-			ALIAS_NAME="";
-			BPN_NAME01="";
-			BPN_TERM="";
 			UPBN_CODE="";
 			CPRV_CODE="";
-			SVIA_CODE="";
-			CCY_CODE="";
-			XCHG_RATE=((0.00m));
 			CRDT_MAX=(0);
-			FORW_CODE="";
 			CRDT_UPDDN=(0);
 			CHECK_DAY=(0);
 			CHECK_OFF=(0);
@@ -392,21 +362,9 @@ namespace Ixlelin.UserPanel
 			DESC_BOOL08="";
 			DESC_BOOL09="";
 			DESC_BOOL10="";
-			USECURITY_CODE1="";
-			USECURITY_CODE2="";
-			USECURITY_CODE3="";
-			USECURITY_CODE4="";
-			USECURITY_CODE5="";
-			USECURITY_CODE6="";
-			USECURITY_RIGHT=(0);
-			UZADD_DATE="";
 			UZADD_TIME="";
-			UZADD_USER="";
-			UZCHG_DATE="";
 			UZCHG_TIME="";
-			UZCHG_USER="";
 			UCNTLK="";
-			DATA_STATUS_CODE="";
 			ROW_COUNT=(0);
 			COLUMN_COUNT=(0);
 			WUID_CODE="";
@@ -416,12 +374,6 @@ namespace Ixlelin.UserPanel
 			SVIA_NAME="";
 			CCY_NAME="";
 			FORW_NAME="";
-		}
-
-		public string PK_DATA
-		{
-			get {return _PK_DATA;}
-			set {_PK_DATA = value;}
 		}
 
 		public string Column_State

@@ -281,7 +281,7 @@ namespace Ixlelin.UserPanel
         }
     }
     
-	public class UID02119DE : EntityObject
+	public partial class UID02119DE
     {
         private string	_BPN_CODE = "";
 		[AttributeMapping(TableName="BPNRTBM", ColumnName="BPN_CODE")]
