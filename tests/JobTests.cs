@@ -78,6 +78,7 @@ namespace UID02119D.Tests
 			string page = Post("ZZEventArgs=RETRIEVE,LOOKUP&ZZEventStatus=VIEW&Txt_Quick_Lookup=" + text + "&Txt_Quick_Field=" + field);
 			Assert.Equal(code, Field(page, "Txt_BPNRTBM_BPN_CODE"));
 			Assert.Equal(rows, string.Join(",", Rows(page)));
+			Assert.Equal(field, Field(page, "UID02119D.column"));
 		}
 
 		[Fact]
@@ -143,6 +144,10 @@ namespace UID02119D.Tests
 			Assert.Empty(Messages(page));
 			Assert.Contains("<td id=\"Txt_BPNRTBM_UZCHG_USER\">U1</td>", page);
 			Assert.Equal("GAMMA|P60|SEA|USD|0.95|DHL|U1", Scalar("SELECT ABBR_NAME||'|'||BPN_TERM||'|'||SVIA_CODE||'|'||CCY_CODE||'|'||XCHG_RATE||'|'||FORW_CODE||'|'||ZCHG_USER FROM BPNRTBM WHERE BPN_CODE = 'C3'"));
+			// Checking the payment term must not take the update out of the user's data authority on BPNRTBM.
+			Exec("INSERT INTO ZZDATAAUTH VALUES ('U1', 'BPNRTBM', 'NORTH', '', '', '', '', '', 0)");
+			Assert.Equal(new[] { "BPN_CODE DataNotFd" }, Messages(Post("ZZEventArgs=UPDATE&Txt_BPNRTBM_BPN_CODE=A1&Txt_BPNRTBM_BPN_TERM=P60")));
+			Assert.Equal("P30", Scalar("SELECT BPN_TERM FROM BPNRTBM WHERE BPN_CODE = 'A1'"));
 		}
 
 		[Fact]

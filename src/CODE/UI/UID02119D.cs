@@ -74,7 +74,7 @@ namespace Ixlelin.UserPanel
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"]  = "BPN_CODE";
 
                     _UID02119DV.ZZPanels["UID02119D",  "lookup"]  =  _UID02119DV.ZZLookup;
-                    _UID02119DV.ZZPanels["UID02119D",  "column"]  =  _UID02119DV.ZZLookup;
+                    _UID02119DV.ZZPanels["UID02119D",  "column"]  =  _UID02119DV.ZZWebOption;
 	            }
         	}   
         	else if (cDefined_Code == "PICKUP")

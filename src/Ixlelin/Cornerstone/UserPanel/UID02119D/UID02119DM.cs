@@ -609,6 +609,7 @@ namespace Ixlelin.UserPanel
             objCondition = objRetrieveEntity.NewCondition();
             objCondition.Equals("BPN_CODE", _Entity.BPN_CODE);
             
+            _DataPermission.TABLE_NAME = "BPNRTBM";
             _DataPermission.UpdateCondition(objCondition);
 
             EntityObject entity = Trans.RetrieveEntity(objRetrieveEntity);
