@@ -270,8 +270,7 @@ namespace Ixlelin.UserPanel
             wxf.XDeclareStart();
             foreach (AttributeMapping attribute in _Query.AttributeMappings)
             {
-                AttributeMapping xAttribute = (AttributeMapping)attribute;
-                wxf.XDeclare(xAttribute);
+                wxf.XDeclare(attribute);
             }
             wxf.XDeclareFinal();
 
@@ -287,15 +286,14 @@ namespace Ixlelin.UserPanel
                 int u = 0;
                 foreach (AttributeMapping attribute in _Query.AttributeMappings)
                 {
-                    AttributeMapping xAttribute = (AttributeMapping)attribute;
                     object value = oQuery[u];
-                    wxf[xAttribute.Name] = value;
+                    wxf[attribute.Name] = value;
                     
-                    objColumn.getDefault(xAttribute.TableName, xAttribute.ColumnName);
+                    objColumn.getDefault(attribute.TableName, attribute.ColumnName);
                     if (objColumn.PK_COLUMN_BIT)
                     {
                         if (sqlPK != "") sqlPK = sqlPK + "|";
-                        sqlPK = sqlPK + ZZGeneral.Base64Encoder(xAttribute.ColumnName + "=" + value);
+                        sqlPK = sqlPK + ZZGeneral.Base64Encoder(attribute.ColumnName + "=" + value);
                     }
                     u = u + 1;
                 }
@@ -373,15 +371,14 @@ namespace Ixlelin.UserPanel
                     LOOKUP_COLUMN_NAME += ";";
                     foreach (var zz_Column_Name in LOOKUP_COLUMN_NAME.Split(';'))
                     {
-                        var zz_Key = zz_Column_Name;
                         if (objEventArgs.Data.Count > 1)
                         {
                             Condition objSubCondition = objCondition.NewCondition();
-                            objSubCondition.Expression(zz_Key, LOOKUP_DATA);
+                            objSubCondition.Expression(zz_Column_Name, LOOKUP_DATA);
                         }
                         else
                         {
-                            objCondition.Expression(zz_Key, LOOKUP_DATA);
+                            objCondition.Expression(zz_Column_Name, LOOKUP_DATA);
                         }
                     }
                     
@@ -438,7 +435,7 @@ namespace Ixlelin.UserPanel
             }
             else
             {
-                BPNRTBMEntity objEntity = (BPNRTBMEntity)entitys[0];
+                BPNRTBMEntity objEntity = entitys[0];
                 ZZTrace.IXLELIN_DEBUG_LOG = true;
 
                 _Entity.BPN_CODE = objEntity.BPN_CODE;
