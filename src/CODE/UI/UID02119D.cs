@@ -34,7 +34,7 @@ namespace Ixlelin.UserPanel
 
             UID02119DE oUID02119DE = _UID02119DV.Entity;
 
-            string LEntry_Data;
+            string LOOKUP_COLUMN_NAME;
             Framework.Util.Spliter Split;
 
             if (cDefined_Code == "LOOKUP")
@@ -51,18 +51,18 @@ namespace Ixlelin.UserPanel
 					}
 					else
 					{
-						LEntry_Data    =   "";
-						LEntry_Data    +=  ";BPNRTBM.BPN_CODE";
-						LEntry_Data    +=  ";BPNRTBM.ABBR_NAME";
-						LEntry_Data    +=  ";BPNRTBM.ALIAS_NAME";
-						LEntry_Data    +=  ";BPNRTBM.BPN_NAME01";
-						LEntry_Data    +=  ";BPNRTBM.BPN_TERM";
-						LEntry_Data    +=  ";BPNRTBM.SVIA_CODE";
-						LEntry_Data    +=  ";BPNRTBM.CCY_CODE";
-						LEntry_Data    +=  ";BPNRTBM.FORW_CODE";
+						LOOKUP_COLUMN_NAME    =   "";
+						LOOKUP_COLUMN_NAME    +=  ";BPNRTBM.BPN_CODE";
+						LOOKUP_COLUMN_NAME    +=  ";BPNRTBM.ABBR_NAME";
+						LOOKUP_COLUMN_NAME    +=  ";BPNRTBM.ALIAS_NAME";
+						LOOKUP_COLUMN_NAME    +=  ";BPNRTBM.BPN_NAME01";
+						LOOKUP_COLUMN_NAME    +=  ";BPNRTBM.BPN_TERM";
+						LOOKUP_COLUMN_NAME    +=  ";BPNRTBM.SVIA_CODE";
+						LOOKUP_COLUMN_NAME    +=  ";BPNRTBM.CCY_CODE";
+						LOOKUP_COLUMN_NAME    +=  ";BPNRTBM.FORW_CODE";
 
                         _XEventArgs.Data["LOOKUP_DATA"]         = _UID02119DV.ZZLookup;
-                        _XEventArgs.Data["LOOKUP_COLUMN_NAME"]  = LEntry_Data;
+                        _XEventArgs.Data["LOOKUP_COLUMN_NAME"]  = LOOKUP_COLUMN_NAME;
 
                         _UID02119DV.ZZPanels["UID02119D",  "lookup"]  =  _UID02119DV.ZZLookup;
                         _UID02119DV.ZZPanels["UID02119D",  "column"]  =  "ZZLOOKUP_ANY_COLUMN";

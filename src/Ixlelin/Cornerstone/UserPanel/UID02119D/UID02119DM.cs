@@ -283,10 +283,10 @@ namespace Ixlelin.UserPanel
                 sqlPK = "";
 
                 wxf.AddNew();
-                int u = 0;
+                int ordinal = 0;
                 foreach (AttributeMapping attribute in _Query.AttributeMappings)
                 {
-                    object value = oQuery[u];
+                    object value = oQuery[ordinal];
                     wxf[attribute.Name] = value;
                     
                     objColumn.getDefault(attribute.TableName, attribute.ColumnName);
@@ -295,7 +295,7 @@ namespace Ixlelin.UserPanel
                         if (sqlPK != "") sqlPK = sqlPK + "|";
                         sqlPK = sqlPK + ZZGeneral.Base64Encoder(attribute.ColumnName + "=" + value);
                     }
-                    u = u + 1;
+                    ordinal = ordinal + 1;
                 }
             }
             oQuery.Close();
@@ -718,7 +718,7 @@ namespace Ixlelin.UserPanel
             }
             return _Entity;
         }
-        public UID02119DE UserDefine(XEventArgs cMethod, UID02119DE _Entity)
+        public UID02119DE UserDefine(XEventArgs objEventArgs, UID02119DE _Entity)
         {
             return _Entity;
         }
