@@ -490,9 +490,8 @@ namespace Ixlelin.UserPanel
 			objBPNRTBM_XUID_CODE.NEW_LINE = true;
 			objBPNRTBM_XUID_CODE.Name = "Txt_BPNRTBM_XUID_CODE";
 			objBPNRTBM_XUID_CODE.Caption = _Captions.Caption(UID_CODE, "lbl_XUID_CODE");
-			objBPNRTBM_XUID_CODE.Text = "UID02119D";
+			objBPNRTBM_XUID_CODE.Text = UID_CODE;
 			oXForm.AuthObject(objBPNRTBM_XUID_CODE);
-			string txt_IUD = _Captions.Caption(UID_CODE, "lbl_XUID_CODE");
 			objXDepend.Process();
 			oXForm.AddXDepend(objXDepend.Depends);
 			//-------------------------------------------------------------------
@@ -592,7 +591,7 @@ namespace Ixlelin.UserPanel
 			}
 			_WebCellsPanel.Process();
 			oWindow.WindowsStatus = _STATUS_DATA;
-            oWindow.UID_CODE = "UID02119D";
+            oWindow.UID_CODE = UID_CODE;
             oWindow.Template = "";
 			oWindow.Trans = this.Trans;
 			oWindow.Exceptions = Exceptions;

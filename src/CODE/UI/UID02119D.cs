@@ -266,7 +266,6 @@ namespace Ixlelin.UserPanel
         {
             _UID02119DV.OnInit(objHttpContext);
             base.DbName                     = _UID02119DV.DbName;
-            base.DbName                     = _UID02119DV.DbName;
             base.ZZEventArgs                = _UID02119DV.ZZEventArgs;
             base.ZZVIEW_STATUS_CODE         = _UID02119DV.ZZVIEW_STATUS_CODE;
             _UID02119DM.ZZLOGON_ID          = _UID02119DV.ZZLOGON_ID;
