@@ -16,7 +16,6 @@ namespace Ixlelin.UserPanel
 	public partial class UID02119DE : VConfig
 	{
 		private string _Column_State;
-		private string _PK_DATA ="";
 		public string UPBN_CODE {get; set;}
 		public string CPRV_CODE {get; set;}
 		public int CRDT_MAX {get; set;}
