@@ -10,8 +10,8 @@ using Xunit;
 
 namespace UID02119D.Tests
 {
-	// One test a job, through UID02119DUI as the host drives it, then the rules the jobs rest on.
-	public class JobTests : Panel
+	// The panel's events through UID02119DUI as the host drives it, then the rules they rest on.
+	public class UID02119DTests : Panel
 	{
 		private UID02119DM Logic(string logon)
 		{
