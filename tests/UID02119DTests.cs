@@ -59,18 +59,9 @@ namespace UID02119D.Tests
 			Assert.Equal(status, Field(page, "ZZVIEW_STATUS_CODE"));
 		}
 
-		[Fact]
-		public void LooksUpAPartnerByOneColumn()
-		{
-			string page = Post("ZZEventArgs=RETRIEVE,LOOKUP&ZZEventStatus=VIEW&Txt_Quick_Lookup=bet&Txt_Quick_Field=BPNRTBM.ABBR_NAME");
-			Assert.Equal("B2", Field(page, "Txt_BPNRTBM_BPN_CODE"));
-			Assert.Equal(new[] { "B2" }, Rows(page));
-			Assert.Equal("bet", Field(page, "UID02119D.lookup"));
-			Assert.Equal("BPNRTBM.ABBR_NAME", Field(page, "UID02119D.column"));
-		}
-
 		[Theory]
 		[InlineData("ZZLOOKUP_ANY_COLUMN", "p60", "B2", "B2")]
+		[InlineData("BPNRTBM.ABBR_NAME", "bet", "B2", "B2")]
 		[InlineData("BPNRTBM.ABBR_NAME", "p60", "", "")]
 		[InlineData("", "c3", "C3", "A1,B2,C3")]
 		public void LooksUpByTheChosenColumns(string field, string text, string code, string rows)
@@ -78,6 +69,7 @@ namespace UID02119D.Tests
 			string page = Post("ZZEventArgs=RETRIEVE,LOOKUP&ZZEventStatus=VIEW&Txt_Quick_Lookup=" + text + "&Txt_Quick_Field=" + field);
 			Assert.Equal(code, Field(page, "Txt_BPNRTBM_BPN_CODE"));
 			Assert.Equal(rows, string.Join(",", Rows(page)));
+			Assert.Equal(text, Field(page, "UID02119D.lookup"));
 			Assert.Equal(field, Field(page, "UID02119D.column"));
 		}
 
