@@ -41,6 +41,7 @@ namespace UID02119D.Tests
 			Assert.Equal("0.9", Field(page, "Txt_BPNRTBM_XCHG_RATE"));
 			Assert.Equal("VIEW", Field(page, "ZZVIEW_STATUS_CODE"));
 			Assert.Contains("<tr class=\"current\"><td>B2</td>", page);
+			Assert.False(ZZTrace.IXLELIN_DEBUG_LOG);
 		}
 
 		[Theory]
@@ -136,6 +137,9 @@ namespace UID02119D.Tests
 			Assert.Empty(Messages(page));
 			Assert.Contains("<td id=\"Txt_BPNRTBM_UZCHG_USER\">U1</td>", page);
 			Assert.Equal("GAMMA|P60|SEA|USD|0.95|DHL|U1", Scalar("SELECT ABBR_NAME||'|'||BPN_TERM||'|'||SVIA_CODE||'|'||CCY_CODE||'|'||XCHG_RATE||'|'||FORW_CODE||'|'||ZCHG_USER FROM BPNRTBM WHERE BPN_CODE = 'C3'"));
+			// A database error is shown, not taken for a saved update.
+			Exec("CREATE TRIGGER CLOSED BEFORE UPDATE ON BPNRTBM BEGIN SELECT RAISE(ABORT, 'closed'); END");
+			Assert.Matches("<li>UID02119D Exception [^<]*closed</li>", Post("ZZEventArgs=UPDATE&Txt_BPNRTBM_BPN_CODE=C3&Txt_BPNRTBM_BPN_TERM=P30"));
 			// Checking the payment term must not take the update out of the user's data authority on BPNRTBM.
 			Exec("INSERT INTO ZZDATAAUTH VALUES ('U1', 'BPNRTBM', 'NORTH', '', '', '', '', '', 0)");
 			Assert.Equal(new[] { "BPN_CODE DataNotFd" }, Messages(Post("ZZEventArgs=UPDATE&Txt_BPNRTBM_BPN_CODE=A1&Txt_BPNRTBM_BPN_TERM=P60")));

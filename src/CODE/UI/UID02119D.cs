@@ -246,13 +246,15 @@ namespace Ixlelin.UserPanel
             }
             catch (Exception exc)
             {
+                _UID02119DV.Exceptions.Add(new LogisticException("UID02119D", "Exception", exc.Message));
                 ZZTrace.Error(ZFILE_NAME, exc);
                 try
                 {
                     Trans.RollBack();
                 }
-                catch
+                catch (Exception objRollBackException)
                 {
+                    ZZTrace.Error(ZFILE_NAME, objRollBackException);
                 }
             }
             finally

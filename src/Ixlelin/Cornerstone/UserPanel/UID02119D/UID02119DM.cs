@@ -436,7 +436,6 @@ namespace Ixlelin.UserPanel
             else
             {
                 BPNRTBMEntity objEntity = entitys[0];
-                ZZTrace.IXLELIN_DEBUG_LOG = true;
 
                 _Entity.BPN_CODE = objEntity.BPN_CODE;
                 _Entity.ABBR_NAME = objEntity.ABBR_NAME;
