@@ -140,6 +140,7 @@ namespace UID02119D.Tests
 			// A database error is shown, not taken for a saved update.
 			Exec("CREATE TRIGGER CLOSED BEFORE UPDATE ON BPNRTBM BEGIN SELECT RAISE(ABORT, 'closed'); END");
 			Assert.Matches("<li>UID02119D Exception [^<]*closed</li>", Post("ZZEventArgs=UPDATE&Txt_BPNRTBM_BPN_CODE=C3&Txt_BPNRTBM_BPN_TERM=P30"));
+			Exec("DROP TRIGGER CLOSED");
 			// Checking the payment term must not take the update out of the user's data authority on BPNRTBM.
 			Exec("INSERT INTO ZZDATAAUTH VALUES ('U1', 'BPNRTBM', 'NORTH', '', '', '', '', '', 0)");
 			Assert.Equal(new[] { "BPN_CODE DataNotFd" }, Messages(Post("ZZEventArgs=UPDATE&Txt_BPNRTBM_BPN_CODE=A1&Txt_BPNRTBM_BPN_TERM=P60")));
